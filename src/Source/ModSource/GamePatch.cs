@@ -1,0 +1,20 @@
+using HarmonyLib;
+using RimWorld;
+using Verse;
+namespace TameWithKibble
+{
+    [HarmonyPatch(typeof(Game), "FinalizeInit")]
+    internal class GamePatch
+    {
+        [HarmonyPostfix]
+        public static void AddFoodRestriction(ref Game __instance)
+        {          
+            if (RestrictionUtility.MakeFoodRestriction(__instance.foodRestrictionDatabase))
+            {
+                Log.Message("Added the food restriction :TameRestriction");
+            }
+            else
+                Log.Message("The food restriction TameRestriction should already exist !");
+        }
+    }
+}
