@@ -11,10 +11,10 @@ namespace TameWithKibble
         {          
             if (RestrictionUtility.MakeFoodRestriction(__instance.foodRestrictionDatabase))
             {
-                Log.Message("Added the food restriction :TameRestriction");
+                Log.Message($"Added the food restriction :{TWKPatch.RestrictionName}");
             }
             else
-                Log.Message("The food restriction TameRestriction should already exist !");
+                Log.Message($"The food restriction {TWKPatch.RestrictionName} should already exist !");
         }
     }
 }

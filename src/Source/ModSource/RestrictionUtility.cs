@@ -8,13 +8,13 @@ namespace TameWithKibble
         {
             foreach (FoodRestriction foodRestriction in foodRestrictionDatabase.AllFoodRestrictions)
             {
-                if (foodRestriction.label == "TameRestriction")
+                if (foodRestriction.label == TWKPatch.RestrictionName)
                     return false;
             }
 
             FoodRestriction foodRestriction1 = foodRestrictionDatabase.MakeNewFoodRestriction();
 
-            foodRestriction1.label = "TameRestriction";
+            foodRestriction1.label = TWKPatch.RestrictionName;
 
             foreach (ThingDef allDef in DefDatabase<ThingDef>.AllDefs)
             {
