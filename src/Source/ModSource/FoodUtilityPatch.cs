@@ -5,10 +5,10 @@ using Verse;
 namespace TameWithKibble
 {
     [HarmonyPatch(typeof(FoodUtility), nameof(FoodUtility.WillEat), new System.Type[] { typeof(Pawn), typeof(Thing), typeof(Pawn), typeof(bool) })]
-    internal class FoodUtilityPatch1
+    internal class FoodUtilityThingPatch
     {
         [HarmonyPostfix]
-        public static void WillEatPatch1(ref bool __result, Pawn p, Thing food, Pawn getter)
+        public static void WillEatThingPatch(ref bool __result, Pawn p, Thing food, Pawn getter)
         {
             if (getter == null)
             {
@@ -33,10 +33,10 @@ namespace TameWithKibble
     }
 
     [HarmonyPatch(typeof(FoodUtility), nameof(FoodUtility.WillEat), new System.Type[] { typeof(Pawn), typeof(ThingDef), typeof(Pawn), typeof(bool) })]
-    internal class FoodUtilityPatch2
+    internal class FoodUtilityThingDefPatch
     {
         [HarmonyPostfix]
-        public static void WillEatPatch2(ref bool __result, Pawn p, ThingDef food, Pawn getter)
+        public static void WillEatThingDefPatch(ref bool __result, Pawn p, ThingDef food, Pawn getter)
         {
             if (getter == null)
             {
