@@ -12,19 +12,19 @@ namespace TameWithKibble
                     return false;
             }
 
-            FoodRestriction foodRestriction1 = foodRestrictionDatabase.MakeNewFoodRestriction();
+            FoodRestriction tameRestriction = foodRestrictionDatabase.MakeNewFoodRestriction();
 
-            foodRestriction1.label = TWKPatch.RestrictionName;
+            tameRestriction.label = TWKPatch.RestrictionName;
 
-            foreach (ThingDef allDef in DefDatabase<ThingDef>.AllDefs)
+            foreach (ThingDef thingDef in DefDatabase<ThingDef>.AllDefs)
             {
-                if (allDef.ingestible != null && allDef.ingestible.preferability >= FoodPreferability.MealAwful && allDef != ThingDefOf.MealNutrientPaste && allDef != ThingDefOf.Pemmican)
+                if (thingDef.ingestible != null && thingDef.ingestible.preferability >= FoodPreferability.MealAwful && thingDef != ThingDefOf.MealNutrientPaste && thingDef != ThingDefOf.Pemmican)
                 {
-                    foodRestriction1.filter.SetAllow(allDef, false);
+                    tameRestriction.filter.SetAllow(thingDef, false);
                 }
             }
 
-            foodRestriction1.filter.SetAllow(ThingDefOf.Chocolate, false);
+            tameRestriction.filter.SetAllow(ThingDefOf.Chocolate, false);
             return true;
         }
     }
